@@ -46,7 +46,7 @@ public class ShopWindow : MonoBehaviour {
 	}
 
     public void OnSkillSelected(string id) {
-        selectedSkill = id;
+        this.selectedSkill = id;
 
         // Any id containing "AMMO" is shown as an ammo pack, and its skill must implement
         // IAmmoSkill or the casts below throw.

@@ -1,0 +1,4 @@
+public class Stats {
+
+    public static int ENEMIES_KILLED = 0;
+}
