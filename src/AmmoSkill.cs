@@ -1,14 +1,9 @@
-/// <summary>
-/// Sells two packs of ammo for its weapon.
-/// </summary>
+// Sells two packs of ammo for its weapon.
 public class AmmoSkill : WeaponSkill, IAmmoSkill {
 
     public string weaponId;
 
-    public int quantity1;
-    public int price1;
-    public int quantity2;
-    public int price2;
+    public int quantity1, price1, quantity2, price2;
 
     public AmmoSkill(string weaponId, int quantity1, int price1, int quantity2, int price2) : base(0, 0, 0) {
         this.weaponId = weaponId;

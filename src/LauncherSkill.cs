@@ -1,6 +1,4 @@
-/// <summary>
-/// Buys its weapon: level 1 activates the launcher.
-/// </summary>
+// Buys its weapon: level 1 activates the launcher.
 public class LauncherSkill : WeaponSkill {
 
     public string weaponId;

@@ -6,15 +6,9 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 
-public class UILabel : MonoBehaviour
-{
-    public string text;
-}
+public class UILabel : MonoBehaviour { public string text; }
 
-public class UIButton : MonoBehaviour
-{
-    public bool isEnabled = true;
-}
+public class UIButton : MonoBehaviour { public bool isEnabled = true; }
 
 public class UIToggle : MonoBehaviour
 {
@@ -24,10 +18,7 @@ public class UIToggle : MonoBehaviour
     void OnClick() { value = !value; }
 }
 
-public class UICamera
-{
-    public static Vector3 lastWorldPosition;
-}
+public class UICamera { public static Vector3 lastWorldPosition; }
 
 // Reads the game's string table, Resources/Localization.csv: KEY, then a column per language.
 public static class Localization
@@ -48,8 +39,5 @@ public static class Localization
         }
     }
 
-    public static string Get(string key)
-    {
-        return texts.TryGetValue(key, out string text) ? text : key;
-    }
+    public static string Get(string key) => texts.TryGetValue(key, out string text) ? text : key;
 }

@@ -11,16 +11,12 @@ namespace UnityEngine
 
         protected string className;
 
-        public AndroidJavaClass(string className)
-        {
-            this.className = className;
-        }
+        public AndroidJavaClass(string className) => this.className = className;
 
         public void CallStatic(string methodName, params object[] args)
         {
-            string call = className + "." + methodName + "(" + string.Join(", ", args) + ")";
-            Console.WriteLine("Android: " + call);
-            calls.Add(call);
+            calls.Add(className + "." + methodName + "(" + string.Join(", ", args) + ")");
+            Console.WriteLine("Android: " + calls[^1]);
         }
     }
 }

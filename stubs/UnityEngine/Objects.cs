@@ -14,28 +14,17 @@ namespace UnityEngine
         // Copies the GameObject with copies of its components; the copy joins the scene.
         public static Object Instantiate(Object original)
         {
-            GameObject from = (GameObject)original;
-            GameObject copy = new GameObject(from.name + "(Clone)");
-            copy.components.Clear();
-            foreach (Component c in from.components)
-            {
-                Component k = (Component)c.MemberwiseClone();
-                k.gameObject = copy;
-                copy.components.Add(k);
-            }
+            GameObject from = (GameObject)original, copy = new GameObject(from.name + "(Clone)");
+            copy.components = from.components.Select(c => (Component)c.MemberwiseClone()).ToList();
+            copy.components.ForEach(c => c.gameObject = copy);
             copy.transform = copy.GetComponent<Transform>();
             return copy;
         }
 
-        public static void Destroy(Object obj)
-        {
-            GameObject.scene.Remove((GameObject)obj);
-        }
+        public static void Destroy(Object obj) => GameObject.scene.Remove((GameObject)obj);
 
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            return GameObject.scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToArray();
-        }
+        public static T[] FindObjectsOfType<T>() where T : Object =>
+            GameObject.scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToArray();
     }
 
     public class GameObject : Object
@@ -53,87 +42,47 @@ namespace UnityEngine
             scene.Add(this);
         }
 
-        public bool activeInHierarchy
-        {
-            get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
-        }
+        public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
-        public void SetActive(bool value)
-        {
-            activeSelf = value;
-        }
+        public void SetActive(bool value) => activeSelf = value;
 
         public T AddComponent<T>() where T : Component, new()
         {
-            T c = new T();
-            c.gameObject = this;
+            T c = new T { gameObject = this };
             components.Add(c);
             return c;
         }
 
-        public T GetComponent<T>()
-        {
-            return components.OfType<T>().FirstOrDefault();
-        }
+        public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
-        public T[] GetComponentsInChildren<T>()
-        {
-            return scene.Where(g => g.activeInHierarchy && g.isUnder(this)).SelectMany(g => g.components.OfType<T>()).ToArray();
-        }
+        public T[] GetComponentsInChildren<T>() =>
+            scene.Where(g => g.activeInHierarchy && g.isUnder(this)).SelectMany(g => g.components.OfType<T>()).ToArray();
 
-        bool isUnder(GameObject root)
-        {
-            for (Transform t = transform; t != null; t = t.parent)
-                if (t == root.transform)
-                    return true;
-            return false;
-        }
+        bool isUnder(GameObject root) => this == root || (transform.parent != null && transform.parent.gameObject.isUnder(root));
 
         public void SendMessage(string methodName, object value = null)
         {
-            bool received = false;
             foreach (Component c in components.ToArray())
             {
                 MethodInfo m = c.GetType().GetMethod(methodName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
-                if (m == null)
-                    continue;
-                received = true;
-                ParameterInfo[] p = m.GetParameters();
-                m.Invoke(c, p.Length == 0 ? null : new[] { value == null ? null : Convert.ChangeType(value, p[0].ParameterType) });
+                ParameterInfo[] p = m?.GetParameters();
+                m?.Invoke(c, p.Length == 0 ? null : new[] { value == null ? null : Convert.ChangeType(value, p[0].ParameterType) });
             }
-            if (!received)
-                Debug.Log("SendMessage " + methodName + " has no receiver!");
         }
 
-        public static GameObject Find(string name)
-        {
-            return scene.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
-        }
+        public static GameObject Find(string name) => scene.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
     }
 
     public class Component : Object
     {
         public GameObject gameObject { get; set; }
+        public Transform transform => gameObject.transform;
 
-        public Transform transform
-        {
-            get { return gameObject.transform; }
-        }
-
-        public T GetComponent<T>()
-        {
-            return gameObject.GetComponent<T>();
-        }
-
-        public T[] GetComponentsInChildren<T>()
-        {
-            return gameObject.GetComponentsInChildren<T>();
-        }
+        public T GetComponent<T>() => gameObject.GetComponent<T>();
+        public T[] GetComponentsInChildren<T>() => gameObject.GetComponentsInChildren<T>();
     }
 
-    public class MonoBehaviour : Component
-    {
-    }
+    public class MonoBehaviour : Component { }
 
     public class Transform : Component
     {

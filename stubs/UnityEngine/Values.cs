@@ -10,48 +10,29 @@ namespace UnityEngine
     {
         public float x, y;
 
-        public Vector2(float x, float y)
-        {
-            this.x = x;
-            this.y = y;
-        }
+        public Vector2(float x, float y) { this.x = x; this.y = y; }
 
-        public Vector2 normalized
-        {
-            get
-            {
-                float length = Mathf.Sqrt(x * x + y * y);
-                return length > 1e-5f ? new Vector2(x / length, y / length) : new Vector2(0, 0);
-            }
-        }
+        public Vector2 normalized => this * (x == 0 && y == 0 ? 0 : 1 / Mathf.Sqrt(x * x + y * y));
 
-        public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
-        public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
-        public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
+        public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
+        public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
+        public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
     }
 
     public struct Vector3
     {
         public float x, y, z;
 
-        public Vector3(float x, float y, float z = 0)
-        {
-            this.x = x;
-            this.y = y;
-            this.z = z;
-        }
+        public Vector3(float x, float y, float z = 0) { this.x = x; this.y = y; this.z = z; }
 
-        public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y); }
+        public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y);
 
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "({0}, {1}, {2})", x, y, z);
-        }
+        public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0}, {1}, {2})", x, y, z);
     }
 
     public static class Mathf
     {
-        public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
+        public static float Sqrt(float f) => (float)Math.Sqrt(f);
     }
 
     // Advanced by the player loop.
@@ -65,20 +46,13 @@ namespace UnityEngine
     {
         public static Dictionary<string, int> saved = new Dictionary<string, int>();
 
-        public static int GetInt(string key, int defaultValue)
-        {
-            return saved.TryGetValue(key, out int value) ? value : defaultValue;
-        }
-
-        public static void SetInt(string key, int value)
-        {
-            saved[key] = value;
-        }
+        public static int GetInt(string key, int defaultValue) => saved.TryGetValue(key, out int value) ? value : defaultValue;
+        public static void SetInt(string key, int value) => saved[key] = value;
     }
 
     public static class Debug
     {
-        public static void Log(object message) { Console.WriteLine(message); }
+        public static void Log(object message) => Console.WriteLine(message);
     }
 
     public enum SystemLanguage { English, Russian }
@@ -88,12 +62,10 @@ namespace UnityEngine
         // The level that a script asked for, until the player loads it.
         public static string levelToLoad;
 
-        public static SystemLanguage systemLanguage
-        {
-            get { return CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "ru" ? SystemLanguage.Russian : SystemLanguage.English; }
-        }
+        public static SystemLanguage systemLanguage =>
+            CultureInfo.CurrentCulture.TwoLetterISOLanguageName == "ru" ? SystemLanguage.Russian : SystemLanguage.English;
 
-        public static void LoadLevel(string name) { levelToLoad = name; }
+        public static void LoadLevel(string name) => levelToLoad = name;
     }
 
     public static class AudioListener
