@@ -133,6 +133,8 @@ public class JobTests
         run(p, "click BuyButton");
         Assert.Equal((500, "1"), (Game.instance.money, text("Icon_SHOTGUN")));
         Assert.NotNull(GameObject.Find("Shotgun"));
+        Game.instance.money = 100000;
+        run(p, "click Icon_SHOTGUN");
         Assert.False(get<UIButton>("BuyButton").isEnabled);
     }
 
