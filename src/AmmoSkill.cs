@@ -1,12 +1,13 @@
 // Sells two packs of ammo for its weapon.
 public class AmmoSkill : WeaponSkill, IAmmoSkill {
 
-    public string weaponId;
+    // The skill that buys the weapon, which also finds its launcher.
+    public LauncherSkill weaponSkill;
 
     public int quantity1, price1, quantity2, price2;
 
-    public AmmoSkill(string weaponId, int quantity1, int price1, int quantity2, int price2) : base(0, 0, 0) {
-        this.weaponId = weaponId;
+    public AmmoSkill(LauncherSkill weaponSkill, int quantity1, int price1, int quantity2, int price2) : base(0, 0, 0) {
+        this.weaponSkill = weaponSkill;
         this.quantity1 = quantity1;
         this.price1 = price1;
         this.quantity2 = quantity2;
@@ -14,7 +15,7 @@ public class AmmoSkill : WeaponSkill, IAmmoSkill {
     }
 
     public override WeaponLauncher getWeapon() {
-        return weaponId == Skills.SHOTGUN ? GameWeapons.instance.getShotgun() : GameWeapons.instance.getRocketLauncher();
+        return weaponSkill.getWeapon();
     }
 
     // The amount is the quantity of the pack bought.

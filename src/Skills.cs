@@ -11,10 +11,12 @@ public class Skills {
 
     public Skills() {
         // Level 1 of a weapon skill buys the weapon.
-        skills.Add(SHOTGUN, new LauncherSkill(SHOTGUN, 500));
-        skills.Add(ROCKET_LAUNCHER, new LauncherSkill(ROCKET_LAUNCHER, 800));
-        skills.Add(SHOTGUN_AMMO, new AmmoSkill(SHOTGUN, 20, 100, 50, 200));
-        skills.Add(ROCKET_LAUNCHER_AMMO, new AmmoSkill(ROCKET_LAUNCHER, 5, 150, 15, 400));
+        LauncherSkill shotgun = new LauncherSkill(SHOTGUN, 500);
+        LauncherSkill rocketLauncher = new LauncherSkill(ROCKET_LAUNCHER, 800);
+        skills.Add(SHOTGUN, shotgun);
+        skills.Add(ROCKET_LAUNCHER, rocketLauncher);
+        skills.Add(SHOTGUN_AMMO, new AmmoSkill(shotgun, 20, 100, 50, 200));
+        skills.Add(ROCKET_LAUNCHER_AMMO, new AmmoSkill(rocketLauncher, 5, 150, 15, 400));
     }
 
     public Skill getSkill(string id) {
