@@ -72,6 +72,7 @@ public class Achievements : MonoBehaviour
 			return;
 
 		inited = true;
+		achievements.Clear();
 		
 		// Thresholds are seconds of lifeTime: 300 is 5 minutes, 1800 is 30 minutes.
 		achievements.Add(new TimeAchievement(SURVIVED_5M, getSavedAchievementState(SURVIVED_5M), 300));
