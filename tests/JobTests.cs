@@ -13,7 +13,6 @@ public class JobTests
     {
         public static Player start(string culture = "en-US")
         {
-            achievements.Clear();
             lastCheckTime = Time.time = Time.timeScale = 0;
             PlayerPrefs.saved.Clear();
             AndroidJavaClass.calls.Clear();
