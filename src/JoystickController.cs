@@ -67,9 +67,9 @@ public class JoystickController : MonoBehaviour
 			if (length > R)
 				length = R;
 
-			Vector2 joridPos = cPos + normDir * length;
+			Vector2 thumbPos = cPos + normDir * length;
 
-			thumb.transform.position = new Vector3(joridPos.x, joridPos.y);
+			thumb.transform.position = new Vector3(thumbPos.x, thumbPos.y);
 
 			onJoystick(normDir.x * length / R, normDir.y * length / R);
 		}
